@@ -4,9 +4,8 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
-using CommonClassLib.GetFileName;
 using CommonClassLib.Types;
-using CommonClassLib.Globals;
+using static CommonClassLib.Globals;
 using CommonClassLib.Types.Db.Tables.PostgreSQL;
 
 using CommonProcessLib;

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using CommonClassLib.Abstract;
-using CommonClassLib.Globals;
+using static CommonClassLib.Globals;
 using CommonClassLib.Types;
 using CommonClassLib.Types.Db.Tables.PostgreSQL;
 using CommonControlsLib.Controls;
-using CommonProcessLib.Control.Controls;
 using CommonProcessLib;
 using CommonProcessLib.Process;
 using CommonProcessLib.ExcelOutput;
