@@ -7,8 +7,6 @@ using CommonClassLib;
 using CommonClassLib.Accessor;
 using CommonClassLib.Initialize;
 
-using Npgsql;
-
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 
@@ -58,21 +56,10 @@ namespace DailyReportOutput.Tests
             Execute("DELETE FROM 色マスター WHERE 色ID LIKE 'T%'");
         }
 
+        /// <summary>Runs a statement through the program's own accessor.</summary>
         protected static void Execute(string sql, params object[] values)
         {
-            InitializingInfo info = Globals.InitParam;
-            string connection = string.Format("Host={0};Port={1};Database={2};Username={3};Password={4}",
-                info.DB_HOST, info.DB_PORT, info.DB_NAME, info.DB_USER, info.DB_PASSWORD);
-            using (var conn = new NpgsqlConnection(connection))
-            using (var command = new NpgsqlCommand(sql, conn))
-            {
-                for (int i = 0; i < values.Length; i++)
-                {
-                    command.Parameters.AddWithValue("p" + i, values[i] ?? DBNull.Value);
-                }
-                conn.Open();
-                command.ExecuteNonQuery();
-            }
+            Globals.Accessor.Select(sql, Array.ConvertAll(values, value => value ?? DBNull.Value));
         }
 
         protected static void AddStaff(int id, string name, string authority, DateTime? leaveDate = null)

@@ -7,9 +7,5 @@ namespace CommonClassLib.Types
     {
         public T Start { get; set; }
         public T End { get; set; }
-
-        public Range()
-        {
-        }
     }
 }

@@ -20,11 +20,6 @@ namespace CommonControlsLib.Controls
                 this.Id = id;
                 this.Name = name;
             }
-
-            public override string ToString()
-            {
-                return this.Name;
-            }
         }
 
         /// <summary>

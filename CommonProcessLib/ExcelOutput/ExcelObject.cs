@@ -119,7 +119,6 @@ namespace CommonProcessLib.ExcelOutput
         public void Release()
         {
             this.book = null;
-            this.colorStyles.Clear();
         }
 
         private void Activate(int index)
