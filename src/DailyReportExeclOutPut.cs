@@ -470,8 +470,8 @@ namespace DailyReportOutput
                     TimeSpan diffTime = tmpEndTime - pointTime;
 
                     // A piece that is empty or reversed after clipping is skipped. This happens,
-                    // for example, when the whole period lies before 08:00.
-                    if (0 <= diffTime.TotalMinutes)
+                    // for example, when the whole period lies before 08:00 or ends at 08:00.
+                    if (0 < diffTime.TotalMinutes)
                     {
 
                         //記載開始位置を導出

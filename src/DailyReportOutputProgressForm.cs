@@ -27,6 +27,11 @@ namespace DailyReportOutput
         private DailyReportExeclOutPut excelOutPut = null;
 
         /// <summary>
+        /// Set by 中止. It is handed on to the exporter when 中止 comes before the exporter exists.
+        /// </summary>
+        private volatile Boolean isCancel = false;
+
+        /// <summary>
         /// Used with Invoke so the worker thread can marshal progress updates onto the UI thread.
         /// </summary>
         private delegate void AsyncCall(int value);
@@ -47,7 +52,8 @@ namespace DailyReportOutput
         /// </summary>
         public void progressBar(int value)
         {
-            if (this.barProgress.InvokeRequired == true)
+            // Once the dialog has been closed there is no handle to Invoke on.
+            if (this.barProgress.InvokeRequired == true && this.barProgress.IsHandleCreated)
             {
                 //マルチスレッドから呼ばれた場合の処理
                 AsyncCall ad = new AsyncCall(this.progressBar);
@@ -66,7 +72,8 @@ namespace DailyReportOutput
         /// </summary>
         public void progressBarMax(int value)
         {
-            if (this.barProgress.InvokeRequired == true)
+            // Once the dialog has been closed there is no handle to Invoke on.
+            if (this.barProgress.InvokeRequired == true && this.barProgress.IsHandleCreated)
             {
                 //マルチスレッドから呼ばれた場合の処理
                 AsyncCall ad = new AsyncCall(this.progressBarMax);
@@ -84,7 +91,8 @@ namespace DailyReportOutput
         /// </summary>
         public void formClose()
         {
-            if (this.InvokeRequired == true)
+            // Once the dialog has been closed there is no handle to Invoke on.
+            if (this.InvokeRequired == true && this.IsHandleCreated)
             {
                 //マルチスレッドから呼ばれた場合の処理
                 FormClose fc = new FormClose(this.formClose);
@@ -153,7 +161,10 @@ namespace DailyReportOutput
             {
                 // Only raises the flag. The worker thread stops at its next CheckCancel by
                 // throwing, and OutputReport then shows the cancel message and closes the form.
-                excelOutPut.SetIsCancel();
+                // While rows are still being fetched there is no exporter yet; OutputReport hands
+                // the flag on once it has made one.
+                isCancel = true;
+                excelOutPut?.SetIsCancel();
 
                 this.Close();
             }
@@ -203,8 +214,7 @@ namespace DailyReportOutput
                     dicCommon.Add(color.色ID, color);
                 }
 
-                // Each colour is given to the first task in works that uses it. Later tasks
-                // sharing that colour get no entry, and rows for them fail the lookup in OutPut.
+                // Each colour is given to every task in works that uses it.
                 foreach (string colorId in dicCommon.Keys)
                 {
                     色マスターTableDataSetType data = dicCommon[colorId];
@@ -214,7 +224,6 @@ namespace DailyReportOutput
                         if (data2.色ID == data.色ID)
                         {
                             dictionaryColor.Add(data2.工程ID, data);
-                            break;
                         }
                     }
                 }
@@ -229,6 +238,10 @@ namespace DailyReportOutput
                 // The grid spans 08:00 to 23:59. Times outside it are clipped to these bounds when
                 // cells are coloured.
                 excelOutPut = new DailyReportExeclOutPut(dictionaryDatas, dictionaryColor, barProgress, targetDates, targetUser, new TimeSpan(8, 0, 0), new TimeSpan(23, 59, 0), this);
+                if (isCancel)
+                {
+                    excelOutPut.SetIsCancel();
+                }
 
                 bool result = excelOutPut.OutPutData();
             }

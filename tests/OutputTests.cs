@@ -42,6 +42,21 @@ namespace DailyReportOutput.Tests
                 new TimeSpan(8, 0, 0), new TimeSpan(23, 59, 0), form);
         }
 
+        /// <summary>
+        /// Calls a method of the progress form on this thread, as its button or its worker thread
+        /// would, and returns the messages it shows.
+        /// </summary>
+        private static string[] Run(DailyReportOutputProgressForm form, string method, params object[] args)
+        {
+            return CatchMessages(() => typeof(DailyReportOutputProgressForm)
+                .GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, args));
+        }
+
+        private static DailyReportOutputProgressForm ProgressForm(string target, int staffId)
+        {
+            return new DailyReportOutputProgressForm(target, new List<社員マスターTableDataSetType> { StaffInfo.GetData(staffId).Get社員() }, Week);
+        }
+
         private static string ReportName(string target)
         {
             return string.Format("【日報】20261130-20261206({0}).xls", target);
@@ -132,6 +147,40 @@ namespace DailyReportOutput.Tests
             HSSFWorkbook book = ReadReport(ReportName("山田太郎"));
             Assert.Equal(1, book.NumberOfSheets);
             Assert.Null(Text(book.GetSheetAt(0), 2, 1));
+
+            // 中止 while the rows are still being fetched, before the exporter exists.
+            DailyReportOutputProgressForm form = ProgressForm("山田太郎", Staff);
+            Assert.Empty(Run(form, "btnCancel_Click", null, EventArgs.Empty));
+            Assert.Equal(new[] { "日報出力を中断しました" }, Run(form, "OutputReport"));
+
+            // 中止 on the shown dialog: its worker thread shows the message and then closes the
+            // dialog that is already closed.
+            DailyReportOutputProgressForm shown = ProgressForm("山田太郎", Staff);
+            shown.Shown += (sender, e) => Field<Button>(shown, "btnCancel").PerformClick();
+            string[] messages = CatchMessages(() =>
+            {
+                shown.ShowDialog();
+                DateTime limit = DateTime.Now.AddSeconds(20);
+                while (!shown.IsDisposed && DateTime.Now < limit)
+                {
+                    Application.DoEvents();
+                }
+            });
+            Assert.Equal(new[] { "日報出力を中断しました" }, messages);
+            Assert.True(shown.IsDisposed);
+        }
+
+        [Fact]
+        public void TasksSharingAColourAreAllColoured()
+        {
+            AddStaff(Staff, "山田太郎", "1");
+            AddWork(Work, "設計", "SkyBlue");
+            Execute("INSERT INTO 工程マスター (工程ID, 工程名, 色ID) VALUES (@p0, '検査', @p1)", Work + 1, "T" + Work);
+            AddReport(Staff, Work + 1, Monday.AddHours(9.5), Monday.AddHours(10));
+
+            Assert.Empty(Run(ProgressForm("山田太郎", Staff), "OutputReport"));
+
+            Assert.True(Filled(ReadReport(ReportName("山田太郎")).GetSheetAt(0), 2, 50));
         }
 
         [Fact]
@@ -139,13 +188,10 @@ namespace DailyReportOutput.Tests
         {
             AddStaff(Staff, "山田太郎", "1");
             Execute("INSERT INTO 工程マスター (工程ID, 工程名, 色ID) VALUES (@p0, '設計', 'T0')", Work);
-            var users = new List<社員マスターTableDataSetType> { StaffInfo.GetData(Staff).Get社員() };
-            var form = new DailyReportOutputProgressForm("山田太郎", users, Week);
+            DailyReportOutputProgressForm form = ProgressForm("山田太郎", Staff);
 
             // Only this colour of section "0" exists while the output runs: no task uses it.
-            string[] messages = WithOnlyColor(() => CatchMessages(() =>
-                typeof(DailyReportOutputProgressForm).GetMethod("OutputReport", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(form, null)));
+            string[] messages = WithOnlyColor(() => Run(form, "OutputReport"));
 
             Assert.Equal(new[] { "色マスターより色情報が存在しない為、処理を中断しました。\r\nデータを追加してください" }, messages);
         }
