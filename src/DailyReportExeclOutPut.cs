@@ -38,7 +38,7 @@ namespace DailyReportOutput
         private const int WorkColorMax = 6;
         private const int WorkColor_X = 2;
         /// <summary>
-        /// Legend start row, just below the grid. The grid runs from row 5 over 484 rows.
+        /// Legend start row, just below the grid. The grid runs from row 5 to row 484.
         /// </summary>
         private const int WorkColor_Y = 486;
         private const int Calendar_X = 2;
@@ -82,7 +82,7 @@ namespace DailyReportOutput
         private Boolean IsCancel = false;
 
         /// <summary>
-        /// 対象者ID
+        /// 対象者名
         /// </summary>
         protected String targetUser = null;
         protected Range<DateTime> targetDates = null;
@@ -279,32 +279,32 @@ namespace DailyReportOutput
                         色マスターTableDataSetType colorMaster = dictionaryColor[workId];
 
                         //工数情報を取得
-                        Double byte_ = dictionaryManDay[workId];
+                        Double manDay = dictionaryManDay[workId];
 
                         //プロセス情報を取得
                         工程マスターTableDataSetType workMaster = WorkMasterInfo.GetData(workId);
 
-                        // Works out the legend cell position. For example, cnt 7 gives b=1 and
-                        // c=6, so the entry lands at column 3 and row 488, with its hours at row
-                        // 489.
-                        int b = cnt / WorkColorMax;
-                        int c = WorkColorMax * b;
+                        // Works out the legend cell position. For example, cnt 7 gives rowPair 1
+                        // and entriesBefore 6, so the entry lands at column 3 and row 488, with its
+                        // hours at row 489.
+                        int rowPair = cnt / WorkColorMax;
+                        int entriesBefore = WorkColorMax * rowPair;
 
-                        int i = 0;
-                        for (int a = 0; a < b; a++)
+                        int rowOffset = 0;
+                        for (int a = 0; a < rowPair; a++)
                         {
-                            i += 2;
+                            rowOffset += 2;
                         }
 
-                        excel.SetColorForRange(WorkColor_X + cnt - c, WorkColor_Y + i, WorkColor_X + cnt - c, WorkColor_Y + i, colorMaster.色名);
-                        excel.SetTextForRange(WorkColor_X + cnt - c, WorkColor_Y + i, WorkColor_X + cnt - c, WorkColor_Y + i, workMaster.工程名);
+                        excel.SetColorForRange(WorkColor_X + cnt - entriesBefore, WorkColor_Y + rowOffset, WorkColor_X + cnt - entriesBefore, WorkColor_Y + rowOffset, colorMaster.色名);
+                        excel.SetTextForRange(WorkColor_X + cnt - entriesBefore, WorkColor_Y + rowOffset, WorkColor_X + cnt - entriesBefore, WorkColor_Y + rowOffset, workMaster.工程名);
                         // The hours are summed before clipping, so they include time outside the
                         // 08:00–23:59 grid.
-                        byte_ = RoundOff(byte_, 2);
+                        manDay = RoundOff(manDay, 2);
 
-                        string work_manDay = String.Format("{0} h", byte_);
+                        string work_manDay = String.Format("{0} h", manDay);
 
-                        excel.SetTextForRange(WorkColor_X + cnt - c, WorkColor_Y + i + 1, WorkColor_X + cnt - c, WorkColor_Y + i + 1, work_manDay);
+                        excel.SetTextForRange(WorkColor_X + cnt - entriesBefore, WorkColor_Y + rowOffset + 1, WorkColor_X + cnt - entriesBefore, WorkColor_Y + rowOffset + 1, work_manDay);
 
                         //進捗状況を1進める
                         form.progressBar(1);
@@ -500,7 +500,7 @@ namespace DailyReportOutput
 
                         int x = dictionaryCalendar[pointTime.Date];
 
-                        excel.SetColorForRange(Convert.ToInt32(x), Convert.ToInt32(startY), Convert.ToInt32(x), Convert.ToInt32(endY), color);
+                        excel.SetColorForRange(x, Convert.ToInt32(startY), x, Convert.ToInt32(endY), color);
                     }
 
                     CheckCancel();
