@@ -192,10 +192,8 @@ namespace DailyReportOutput
 
                 foreach (社員マスターTableDataSetType user in users)
                 {
-                    List<日報データテーブルTableDataSetType> dailyDatas = new List<日報データテーブルTableDataSetType>();
-
                     //対象者ごとのデータを取得
-                    dailyDatas = DailyReportDataInfo.GetDatasBy(user.社員ID, targetDates.Start.Date, endDate);
+                    List<日報データテーブルTableDataSetType> dailyDatas = DailyReportDataInfo.GetDatasBy(user.社員ID, targetDates.Start.Date, endDate);
 
                     //対象者IDと日報集計データを紐づける。
                     dictionaryDatas.Add(user.社員ID, dailyDatas);
@@ -217,13 +215,13 @@ namespace DailyReportOutput
                 // Each colour is given to every task in works that uses it.
                 foreach (string colorId in dicCommon.Keys)
                 {
-                    色マスターTableDataSetType data = dicCommon[colorId];
+                    色マスターTableDataSetType color = dicCommon[colorId];
                     for (int cnt = 0; cnt < works.Count; cnt++)
                     {
-                        工程マスターTableDataSetType data2 = works[cnt];
-                        if (data2.色ID == data.色ID)
+                        工程マスターTableDataSetType work = works[cnt];
+                        if (work.色ID == color.色ID)
                         {
-                            dictionaryColor.Add(data2.工程ID, data);
+                            dictionaryColor.Add(work.工程ID, color);
                         }
                     }
                 }
@@ -243,7 +241,7 @@ namespace DailyReportOutput
                     excelOutPut.SetIsCancel();
                 }
 
-                bool result = excelOutPut.OutPutData();
+                excelOutPut.OutPutData();
             }
             catch (Exception ex)
             {
