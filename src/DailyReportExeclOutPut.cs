@@ -139,7 +139,7 @@ namespace DailyReportOutput
             // Both paths are relative to the current working directory, not the executable's
             // folder.
             string template = Directory.GetCurrentDirectory() + FixedNumberClass.FILE_PATH;
-            string copyPath = Directory.GetCurrentDirectory() + FixedNumberClass.FILE_PATH_TEMPLATE;
+            string copyPath = Directory.GetCurrentDirectory() + FixedNumberClass.FILE_PATH_TEMP;
 
             DateTime start = targetDates.Start;
             DateTime end = targetDates.End;

@@ -126,7 +126,7 @@ namespace DailyReportOutput
             try
             {
                 // 一時ファイルを削除
-                string tempdir = System.IO.Directory.GetCurrentDirectory() + "\\temp\\";
+                string tempdir = System.IO.Directory.GetCurrentDirectory() + FixedNumber.FixedNumberClass.FILE_PATH_TEMP;
                 string[] files = CommonProcessLib.Control.Operation.FileOperation.GetFiles(tempdir);
                 if (files != null)
                 {

@@ -7,6 +7,6 @@ namespace DailyReportOutput.FixedNumber
         /// <summary>
         /// The folder where the per-export copy is written. The file name is appended to it.
         /// </summary>
-        public const string FILE_PATH_TEMPLATE = "\\temp\\";
+        public const string FILE_PATH_TEMP = "\\temp\\";
     }
 }
