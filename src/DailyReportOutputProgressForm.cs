@@ -76,7 +76,7 @@ namespace DailyReportOutput
             if (this.barProgress.InvokeRequired == true && this.barProgress.IsHandleCreated)
             {
                 //マルチスレッドから呼ばれた場合の処理
-                AsyncCall ad = new AsyncCall(this.progressBarMax);
+                AsyncMaxCall ad = new AsyncMaxCall(this.progressBarMax);
                 this.Invoke(ad, value);
             }
             else
